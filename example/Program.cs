@@ -10,12 +10,7 @@ public static class Program {
 		LevelManager lm = LoadLevel("level1-1", 1, 3);
 		for (int r = 0; r < 3; r++) {
 			for (int c = 0; c < 3; c++) {
-				GameObject go = Plant(c, r);
-				GoodAndEvilPlantScript plant = go.AddComponent<GoodAndEvilPlantScript>();
-				plant.goodPlant = Part(go, "good");
-				plant.evilPlant = Part(go, "evil");
-				plant.plantStand = Part(go, "stand");
-				plant.isGood = true;
+				GoodAndEvilPlant(c, r, true);
 			}
 		}
 		lm.plantsClickedOnStart = new[] { GameObject.Find("plant 1,1") };
@@ -66,6 +61,16 @@ public static class Program {
 		}
 		Make("stand", 200 * c, -200 * r, plant).AddComponent<SpriteRenderer>();
 		Part(plant, "stand").AddComponent<PlantStandBehaviour>();
+		return plant;
+	}
+
+	public static GoodAndEvilPlantScript GoodAndEvilPlant(int c, int r, bool isGood) {
+		GameObject go = Plant(c, r);
+		GoodAndEvilPlantScript plant = go.AddComponent<GoodAndEvilPlantScript>();
+		plant.goodPlant = Part(go, "good");
+		plant.evilPlant = Part(go, "evil");
+		plant.plantStand = Part(go, "stand");
+		plant.isGood = isGood;
 		return plant;
 	}
 

@@ -147,10 +147,10 @@ public class CrabPlantScript : PlantBehaviourScript {
                 crabPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1, "stay_right",true);
             }
 
-            plantStand.GetComponent<PlantStandBehaviour>().startChangeToEvil();
+            plantStand.GetComponent<PlantStandBehaviour>().startChangeToGood();
         }else {
             crabPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1, "down",false);
-            plantStand.GetComponent<PlantStandBehaviour>().startChangeToGood();
+            plantStand.GetComponent<PlantStandBehaviour>().startChangeToEvil();
         }
     }
 

@@ -46,12 +46,16 @@ public class ComixLister : Lister {
             // Ends are clamped; swiping past the first or last landmark does nothing.
             if (actualLandmark >= 1) {
                 iTween.MoveTo(camera, landmarks[actualLandmark-1].transform.position,2f);
+                iTween.ValueTo(camera, hashtableZoomOut);
+                iTween.ValueTo(camera, hashtableZoomIn);
                 actualLandmark--;
             }
         }
         if (ld == ListDirection.right) {
             if (actualLandmark < (landmarks.Length-1)) {
                 iTween.MoveTo(camera, landmarks[actualLandmark+1].transform.position,2f);
+                iTween.ValueTo(camera, hashtableZoomOut);
+                iTween.ValueTo(camera, hashtableZoomIn);
                 actualLandmark++;
             }
         }

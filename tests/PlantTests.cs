@@ -11,7 +11,7 @@ public class PlantTests : SceneTest {
 	}
 
 	private static void Tap(Component plant) {
-		plant.gameObject.SendMessage("OnMouseUpAsButton");
+		Press(plant);
 		Program.Run(2);
 	}
 
@@ -21,6 +21,67 @@ public class PlantTests : SceneTest {
 
 	private static string[] Track(GameObject part) {
 		return part.GetComponent<SkeletonAnimation>().state.tracks[1].Select(entry => entry.name).ToArray();
+	}
+
+	[Fact]
+	public void SeaPlantFlipsItsRowAndColumnItselfOnceAndSpinsOnTheWin() {
+		GoodAndEvilAtSeaPlantScript tapped = Sea(0, 0, false);
+		GoodAndEvilAtSeaPlantScript inRow = Sea(1, 0, false);
+		GoodAndEvilAtSeaPlantScript inColumn = Sea(0, 1, false);
+		GoodAndEvilAtSeaPlantScript elsewhere = Sea(1, 1, true);
+		Program.Run(2);
+
+		Tap(tapped);
+		Assert.True(tapped.isGood && inRow.isGood && inColumn.isGood && elsewhere.isGood);
+		Assert.Equal(new[] { "upsea", "spinsea" }, Track(tapped.goodPlant));
+		Assert.Equal(3, PlayerPrefs.GetInt("level1-1"));
+	}
+
+	[Fact]
+	public void GoodCactusFlipsItsRowAndColumnAndEvilCactusOnlyRefuses() {
+		GoodAndCactusPlantScript cactus = Cactus(0, 0, true);
+		GoodAndEvilPlantScript inRow = Program.GoodAndEvilPlant(1, 0, true);
+		GoodAndCactusPlantScript inColumn = Cactus(0, 1, false);
+		Program.Run(2);
+
+		Tap(cactus);
+		Assert.False(cactus.isGood);
+		Assert.False(inRow.isGood);
+		Assert.True(inColumn.isGood);
+		Assert.Equal(1, lm.clicksCount);
+
+		Tap(cactus);
+		Assert.False(cactus.isGood);
+		Assert.False(inRow.isGood);
+		Assert.Equal("ban", Track(cactus.cactusPlant)[0]);
+		Assert.Equal(1, lm.clicksCount);
+	}
+
+	[Fact]
+	public void SamuraiFlipsRowColumnAndItselfWhenGoodAndOnlyItsAttackLineWhenEvil() {
+		SamuraiPlantScript vertical = Samurai(0, 0, true, SamuraiPlantScript.Direction.vertial);
+		GoodAndEvilPlantScript below = Program.GoodAndEvilPlant(0, 1, true);
+		SamuraiPlantScript horizontal = Samurai(1, 1, false, SamuraiPlantScript.Direction.horizontal);
+		GoodAndEvilPlantScript underHorizontal = Program.GoodAndEvilPlant(1, 2, true);
+		Program.Run(2);
+
+		Tap(vertical);
+		Assert.False(vertical.isGood);
+		Assert.False(below.isGood);
+		Assert.Equal(0, PlayerPrefs.GetInt("level1-1"));
+
+		Tap(vertical);
+		Assert.False(vertical.isGood);
+		Assert.True(below.isGood);
+		Assert.Equal("attack_vertical", Track(vertical.samuraiPlant)[0]);
+		Assert.Equal(2, PlayerPrefs.GetInt("level1-1"));
+
+		Tap(horizontal);
+		Assert.False(horizontal.isGood);
+		Assert.False(below.isGood);
+		Assert.True(underHorizontal.isGood);
+		Assert.Equal("attack_horizontal", Track(horizontal.samuraiPlant)[0]);
+		Assert.Equal("horizontal", horizontal.samuraiPlant.GetComponent<SkeletonAnimation>().skeleton.skin);
 	}
 
 	[Fact]
@@ -44,6 +105,37 @@ public class PlantTests : SceneTest {
 		Assert.False(evilCrab.isGood);
 		Assert.False(left.isGood);
 		Assert.Equal(2, lm.clicksCount);
+	}
+
+	private static GoodAndEvilAtSeaPlantScript Sea(int c, int r, bool isGood) {
+		GameObject go = Program.Plant(c, r);
+		GoodAndEvilAtSeaPlantScript plant = go.AddComponent<GoodAndEvilAtSeaPlantScript>();
+		plant.goodPlant = Program.Part(go, "good");
+		plant.evilPlant = Program.Part(go, "evil");
+		plant.plantStand = Program.Part(go, "stand");
+		plant.isGood = isGood;
+		return plant;
+	}
+
+	private static GoodAndCactusPlantScript Cactus(int c, int r, bool isGood) {
+		GameObject go = Program.Plant(c, r);
+		GoodAndCactusPlantScript plant = go.AddComponent<GoodAndCactusPlantScript>();
+		plant.goodPlant = Program.Part(go, "good");
+		plant.cactusPlant = Program.Part(go, "evil");
+		plant.plantStand = Program.Part(go, "stand");
+		plant.isGood = isGood;
+		return plant;
+	}
+
+	private static SamuraiPlantScript Samurai(int c, int r, bool isGood, SamuraiPlantScript.Direction direction) {
+		GameObject go = Program.Plant(c, r);
+		SamuraiPlantScript plant = go.AddComponent<SamuraiPlantScript>();
+		plant.goodPlant = Program.Part(go, "good");
+		plant.samuraiPlant = Program.Part(go, "evil");
+		plant.plantStand = Program.Part(go, "stand");
+		plant.isGood = isGood;
+		plant.direction = direction;
+		return plant;
 	}
 
 	private static CrabPlantScript Crab(int c, int r, bool isGood) {

@@ -10,4 +10,15 @@ public abstract class SceneTest {
 		PlayerPrefs.DeleteAll();
 		Application.LoadLevel("test");
 	}
+
+	// A button the pointer can hover: a sprite and the button's script.
+	protected static T Button<T>(string name) where T : Component, new() {
+		GameObject go = Program.Make(name);
+		go.AddComponent<SpriteRenderer>();
+		return go.AddComponent<T>();
+	}
+
+	protected static void Press(Component button) {
+		button.gameObject.SendMessage("OnMouseUpAsButton");
+	}
 }

@@ -76,30 +76,28 @@ public class ButtonTests : SceneTest {
 		Assert.Equal("level1-5", Application.loadedLevelName);
 	}
 
+	private static void PressBack(string backTo) {
+		Program.Make("Back").AddComponent<BackButtonHandle>().backTo = backTo;
+		Program.Run(0.1f);
+		Input.PressKey(KeyCode.Escape);
+		Program.Run(0.1f);
+	}
+
 	[Fact]
 	public void BackKeyLoadsBackToDroppingWinSoundForTheMenuAndQuitsFromTheMenu() {
 		Application.LoadLevel("level1-1");
 		GameObject winSound = Program.Make("WinSound");
 		Object.DontDestroyOnLoad(winSound);
-		Program.Make("Back").AddComponent<BackButtonHandle>().backTo = "LevelSelect1";
-		Program.Run(0.1f);
-		Input.PressKey(KeyCode.Escape);
-		Program.Run(0.1f);
+		PressBack("LevelSelect1");
 		Assert.Equal("LevelSelect1", Application.loadedLevelName);
 		Assert.True(winSound);
 
-		Program.Make("Back").AddComponent<BackButtonHandle>().backTo = "MainMenu";
-		Program.Run(0.1f);
-		Input.PressKey(KeyCode.Escape);
-		Program.Run(0.1f);
+		PressBack("MainMenu");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.False(winSound);
-
-		Program.Make("Back").AddComponent<BackButtonHandle>();
-		Program.Run(0.1f);
 		Assert.False(Engine.QuitRequested);
-		Input.PressKey(KeyCode.Escape);
-		Program.Run(0.1f);
+
+		PressBack("");
 		Assert.True(Engine.QuitRequested);
 	}
 

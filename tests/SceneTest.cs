@@ -8,6 +8,7 @@ public abstract class SceneTest {
 	protected SceneTest() {
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
+		Input.SetTouches();
 		Application.LoadLevel("test");
 	}
 

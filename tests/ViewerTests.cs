@@ -96,7 +96,6 @@ public class ViewerTests : SceneTest {
 		camera.fieldOfView = 175;
 		Engine.RunFrame(0.1f);
 		Assert.Equal(179.9f, camera.fieldOfView);
-		Input.SetTouches();
 	}
 
 	[Fact]

@@ -11,11 +11,12 @@ public class DoNotDestroy : MonoBehaviour {
         // Runs before the duplicate check, so a copy that is then destroyed still goes through it.
         DontDestroyOnLoad(transform.gameObject);
 		if(destroyIfAlreadyExist == true){
-			// Find returns the first object with this name, which may be this very one; only a
-			// different match counts as a duplicate.
-			GameObject one = GameObject.Find(gameObject.name);
-			if(one && one.gameObject != gameObject){
-				Destroy(gameObject);
+			// Any other object with this name counts as a duplicate, whichever of them comes first.
+			foreach(GameObject one in FindObjectsOfType(typeof(GameObject))){
+				if(one.name == gameObject.name && one != gameObject){
+					Destroy(gameObject);
+					break;
+				}
 			}
 		}
 	}

@@ -82,9 +82,7 @@ public class GoodAndCactusPlantScript : PlantBehaviourScript {
         }else {
             goodPlant.GetComponent<MeshRenderer>().enabled = false;
             cactusPlant.GetComponent<MeshRenderer>().enabled = true;            
-            // The good model animates even though it is hidden here; only the cactus mesh is
-            // shown.
-            goodPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1,"up",false);
+            cactusPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1,"up",false);
             plantStand.GetComponent<PlantStandBehaviour>().startChangeToEvil();
         }
     }

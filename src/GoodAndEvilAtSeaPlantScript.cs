@@ -80,7 +80,7 @@ public class GoodAndEvilAtSeaPlantScript : PlantBehaviourScript {
         }else {
             goodPlant.GetComponent<MeshRenderer>().enabled = false;
             evilPlant.GetComponent<MeshRenderer>().enabled = true;            
-            goodPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1,"upsea",false);
+            evilPlant.GetComponent<SkeletonAnimation>().state.SetAnimation(1,"upsea",false);
             plantStand.GetComponent<PlantStandBehaviour>().startChangeToEvil();
         }
     }

@@ -21,7 +21,7 @@ public class SaveDataManager : MonoBehaviour {
 
     void checkSave() {
         if (!PlayerPrefs.HasKey("firstRun")) {
-            PlayerPrefs.SetInt("",0);
+            PlayerPrefs.SetInt("firstRun",0);
         }
     }
 }

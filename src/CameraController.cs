@@ -8,7 +8,7 @@ public class CameraController : MonoBehaviour {
 	public void zoom(float zoomTo) {
         Camera.main.orthographicSize = zoomTo;
         // Size 500 gives scale 1; size 250 gives scale 0.5.
-        var guiScale = 1.0f * zoomTo / 500;
+        var guiScale = zoomTo / 500;
         camera.transform.FindChild("GuiOnCamera").localScale = new Vector3(guiScale,guiScale,guiScale);
     }
 }

@@ -39,6 +39,6 @@ public class FPSShow : MonoBehaviour
     void OnGUI()
     {
         // Shows 0 until the first window closes.
-        GUI.Label(new Rect(0, 0, 30, 30), string.Empty + lastFPS, aGUIStyle);
+        GUI.Label(new Rect(0, 0, 30, 30), "" + lastFPS, aGUIStyle);
     }
 }

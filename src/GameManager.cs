@@ -35,6 +35,6 @@ public class GameManager : MonoBehaviour {
 
     public int fontSize(int percent = 6) {
         // Default 6 percent of a 720 high screen gives a font size of 43.
-        return (int)(Screen.height * percent) / 100;
+        return Screen.height * percent / 100;
     }
 }
